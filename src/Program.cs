@@ -1,0 +1,94 @@
+using CivataUretim.IlkKurulum;
+using CivataUretim.Parametreler;
+using DevExpress.Skins;
+using DevExpress.UserSkins;
+using MyLibrary;
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Windows.Forms;
+
+namespace CivataUretim
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            DevExpress.UserSkins.BonusSkins.Register();
+            DevExpress.Skins.SkinManager.EnableFormSkins();
+
+            clsGenel.Instance.HataLogu(clsGenel.LogTipi.Bilgilendirme, "Versiyon Güncelleme");
+            VersiyonBilgisi.clsVersion dd = VersiyonBilgisi.Instance.CheckUpdatesAsync();
+            if (dd.MType == "1")
+            {
+                MessageBox.Show("Sürün güncellemesi bulunmakta.\n" +
+                                 "Yeni versiyon: " + dd.Kioks + "\n" +
+                                 "Bilgilendirme: " + dd.Bilgilendirme, "ÖNEMLİ UYARI", MessageBoxButtons.OK, MessageBoxIcon.Question);
+                string s = Path.Combine(clsGenel._pathAna, "UPDATES");
+                string filePath = Path.Combine(clsGenel._pathAna, "UPDATES", "CivataUretim.exe");
+                clsGenel.Instance.KlasorKontrol(s);
+                MyFtp.Instance.DownloadFile(Properties.Settings.Default.DosyaIndirmePath + "?v=" + new Random().NextDouble().ToString().Replace(",", "."), filePath, out MyConnect.Instance.exp);
+
+                Application.Exit();
+                System.Diagnostics.Process.Start(Path.Combine(clsGenel._pathAna, "UPDATES", "VersionGuncelleme.exe"));
+                return;
+            }
+            else
+                if (dd.MType == "-1")
+                MessageBox.Show("Versiyon kontrol hatası.\n" +
+                                "Hata içeriği: " + dd.Bilgilendirme, "ÖNEMLİ UYARI", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+
+            clsGenel.Instance.HataLogu(clsGenel.LogTipi.Bilgilendirme, "Parametre Okuma");
+            FileInfo fileParam = new FileInfo("Paketleme.Inc");
+            if (fileParam.Exists)
+            {
+                try
+                {
+                    #region Parametre Dosyası Okuma...
+                    clsIstasyonBilgileri.Instance.IsletmeBilgileriOku();
+                    #endregion
+                }
+                catch (Exception)
+                {
+                    fileParam.Delete();
+                    MessageBox.Show("Parametre Dosyası Hatalı.\nProgramı tekrar açınız.", "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+            }
+            else
+            {
+                frmIlkKurulum login = new frmIlkKurulum();
+                login.ShowDialog();
+            }
+
+            if (string.IsNullOrEmpty(clsGenel.MyConnect))
+                return;
+
+            using (SqlConnection conn = new SqlConnection(clsGenel.MyConnect.Replace("connection timeout=1024;", "connection timeout=5;")))
+            {
+                try
+                {
+                    conn.Open();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "KULLANICI BİLGİSİ", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+                finally
+                {
+                    conn.Close();
+                }
+            }
+
+            Application.Run(new frmLogin());
+        }
+    }
+}
