@@ -35,10 +35,14 @@ namespace CivataUretim
                 string filePath = Path.Combine(clsGenel._pathAna, "UPDATES", "CivataUretim.exe");
                 clsGenel.Instance.KlasorKontrol(s);
                 MyFtp.Instance.DownloadFile(Properties.Settings.Default.DosyaIndirmePath + "?v=" + new Random().NextDouble().ToString().Replace(",", "."), filePath, out MyConnect.Instance.exp);
-
-                Application.Exit();
-                System.Diagnostics.Process.Start(Path.Combine(clsGenel._pathAna, "UPDATES", "VersionGuncelleme.exe"));
-                return;
+                if (MyConnect.Instance.exp == null)
+                {
+                    Application.Exit();
+                    System.Diagnostics.Process.Start(Path.Combine(clsGenel._pathAna, "UPDATES", "VersionGuncelleme.exe"));
+                    return;
+                }
+                MessageBox.Show("Güncelleme indirme hatası.\n" +
+                                "Hata içeriği: " + MyConnect.Instance.exp.Message, "ÖNEMLİ UYARI", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
                 if (dd.MType == "-1")
