@@ -25,15 +25,14 @@ namespace CivataUretim
             DevExpress.Skins.SkinManager.EnableFormSkins();
 
             clsGenel.Instance.HataLogu(clsGenel.LogTipi.Bilgilendirme, "Versiyon Güncelleme");
-            VersiyonBilgisi.clsVersion dd = VersiyonBilgisi.Instance.CheckUpdatesAsync();
-            if (dd.MType == "1")
+            VersiyonBilgisi.clsVersion versiyon = VersiyonBilgisi.Instance.CheckUpdatesAsync();
+            if (versiyon.MType == "1")
             {
                 MessageBox.Show("Sürün güncellemesi bulunmakta.\n" +
-                                 "Yeni versiyon: " + dd.Kioks + "\n" +
-                                 "Bilgilendirme: " + dd.Bilgilendirme, "ÖNEMLİ UYARI", MessageBoxButtons.OK, MessageBoxIcon.Question);
-                string s = Path.Combine(clsGenel._pathAna, "UPDATES");
+                                 "Yeni versiyon: " + versiyon.Kioks + "\n" +
+                                 "Bilgilendirme: " + versiyon.Bilgilendirme, "ÖNEMLİ UYARI", MessageBoxButtons.OK, MessageBoxIcon.Question);
                 string filePath = Path.Combine(clsGenel._pathAna, "UPDATES", "CivataUretim.exe");
-                clsGenel.Instance.KlasorKontrol(s);
+                clsGenel.Instance.KlasorKontrol(Path.Combine(clsGenel._pathAna, "UPDATES"));
                 MyFtp.Instance.DownloadFile(Properties.Settings.Default.DosyaIndirmePath + "?v=" + new Random().NextDouble().ToString().Replace(",", "."), filePath, out MyConnect.Instance.exp);
                 if (MyConnect.Instance.exp == null)
                 {
@@ -45,9 +44,9 @@ namespace CivataUretim
                                 "Hata içeriği: " + MyConnect.Instance.exp.Message, "ÖNEMLİ UYARI", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
-                if (dd.MType == "-1")
+                if (versiyon.MType == "-1")
                 MessageBox.Show("Versiyon kontrol hatası.\n" +
-                                "Hata içeriği: " + dd.Bilgilendirme, "ÖNEMLİ UYARI", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                "Hata içeriği: " + versiyon.Bilgilendirme, "ÖNEMLİ UYARI", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
             clsGenel.Instance.HataLogu(clsGenel.LogTipi.Bilgilendirme, "Parametre Okuma");
             FileInfo fileParam = new FileInfo("Paketleme.Inc");
@@ -68,8 +67,7 @@ namespace CivataUretim
             }
             else
             {
-                frmIlkKurulum login = new frmIlkKurulum();
-                login.ShowDialog();
+                new frmIlkKurulum().ShowDialog();
             }
 
             if (string.IsNullOrEmpty(clsGenel.MyConnect))
