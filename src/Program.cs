@@ -25,7 +25,7 @@ namespace CivataUretim
             DevExpress.Skins.SkinManager.EnableFormSkins();
 
             clsGenel.Instance.HataLogu(clsGenel.LogTipi.Bilgilendirme, "Versiyon Güncelleme");
-            VersiyonBilgisi.clsVersion versiyon = VersiyonBilgisi.Instance.CheckUpdatesAsync();
+            VersiyonBilgisi.clsVersion versiyon = VersiyonBilgisi.Instance.CheckUpdates();
             if (versiyon.MType == "1")
             {
                 MessageBox.Show("Sürün güncellemesi bulunmakta.\n" +

@@ -19,7 +19,7 @@ namespace CivataUretim
         /// <summary>
         /// The version file: first line the newest version, the rest its note.
         /// </summary>
-        public clsVersion CheckUpdatesAsync()
+        public clsVersion CheckUpdates()
         {
             try
             {

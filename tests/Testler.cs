@@ -108,10 +108,10 @@ public class Testler : IDisposable
         string dosya = Path.GetTempFileName();
         File.WriteAllText(dosya, "9.1.0.0\nYeni sürüm.\n");
         CivataUretim.Properties.Settings.Default["VersiyonPath"] = new Uri(dosya).AbsoluteUri;
-        var v = VersiyonBilgisi.Instance.CheckUpdatesAsync();
+        var v = VersiyonBilgisi.Instance.CheckUpdates();
         Assert.Equal("1|9.1.0.0|Yeni sürüm.", v.MType + "|" + v.Kioks + "|" + v.Bilgilendirme);
 
         CivataUretim.Properties.Settings.Default["VersiyonPath"] = new Uri(dosya + ".yok").AbsoluteUri;
-        Assert.Equal("-1", VersiyonBilgisi.Instance.CheckUpdatesAsync().MType);
+        Assert.Equal("-1", VersiyonBilgisi.Instance.CheckUpdates().MType);
     }
 }
