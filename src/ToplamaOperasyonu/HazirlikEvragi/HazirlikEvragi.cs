@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Layout;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using CivataUretim.ToplamaOperasyonu.HazirlikEvragi;
 
 namespace CivataUretim.ToplamaOperasyonu.HazirlikEvragi
 {
