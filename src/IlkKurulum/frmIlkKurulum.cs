@@ -14,7 +14,7 @@ namespace CivataUretim.IlkKurulum
         {
             Text = "İlk Kurulum";
             string[] adlar = { "Sunucu", "Veritabanı", "Kullanıcı", "Şifre", "Ambar ID", "Firma Kodu" };
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < Alanlar.Length; i++)
             {
                 Controls.Add(new Label { Text = adlar[i], Left = 10, Top = 13 + i * 30 });
                 Controls.Add(Alanlar[i] = new TextBox { Left = 120, Top = 10 + i * 30, Width = 160 });
